@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class en_creator : MonoBehaviour {
+	public float en_speed;
+	public float get_speed;
+
+	// Use this for initialization
+	void Start () {
+		en_speed = 3f;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		transform.Translate (new Vector3 (en_speed, 0) * Time.deltaTime);
+		get_speed = Mathf.RoundToInt(transform.position.x);
+
+		// Reverses when rounded x passes 8, so the turn happens beyond x 8.5.
+		if (Mathf.Abs(get_speed) > 8f) {
+			en_speed = en_speed * -1;
+		}
+	}
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class enemy_killzone : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+
+	void OnTriggerEnter2D (Collider2D coll){
+		if (coll.gameObject.tag == "enemy") {
+			// Removes this zone's own object, not the enemy that entered.
+			Destroy(gameObject);
+		}
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
