@@ -14,8 +14,8 @@ public class en_creator : MonoBehaviour {
 		transform.Translate (new Vector3 (en_speed, 0) * Time.deltaTime);
 		get_speed = Mathf.RoundToInt(transform.position.x);
 
-		// Reverses when rounded x passes 8, so the turn happens beyond x 8.5.
-		if (Mathf.Abs(get_speed) > 8f) {
+		// Reverses when rounded x passes 8 heading out, so the turn happens beyond x 8.5.
+		if (Mathf.Abs(get_speed) > 8f && get_speed * en_speed > 0f) {
 			en_speed = en_speed * -1;
 		}
 	}

@@ -9,8 +9,7 @@ public class enemy_killzone : MonoBehaviour {
 
 	void OnTriggerEnter2D (Collider2D coll){
 		if (coll.gameObject.tag == "enemy") {
-			// Removes this zone's own object, not the enemy that entered.
-			Destroy(gameObject);
+			Destroy(coll.gameObject);
 		}
 	}
 	

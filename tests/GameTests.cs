@@ -60,7 +60,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void KillzoneRemovesItselfWhenAnEnemyEnters () {
+	public void KillzoneRemovesTheEnemyThatEnters () {
 		Engine.Load (() => {
 			GameObject zone = Body ("zone", "Untagged");
 			zone.GetComponent<Collider2D> ().isTrigger = true;
@@ -71,8 +71,8 @@ public class GameTests {
 		Assert.NotNull (GameObject.Find ("zone"));
 		Body ("bat", "enemy");
 		Engine.Step ();
-		Assert.Null (GameObject.Find ("zone"));
-		Assert.NotNull (GameObject.Find ("bat"));
+		Assert.NotNull (GameObject.Find ("zone"));
+		Assert.Null (GameObject.Find ("bat"));
 	}
 
 	[Fact]
