@@ -25,7 +25,7 @@ public class BulletController : MonoBehaviour {
 		Vector3 initialPosition = transform.position;
 		direction = new Vector3 (initialPosition.x, transform.position.y);
 
-		newObject = Instantiate(bat, transform.position, transform.rotation) as GameObject;
+		newObject = Instantiate(bat, transform.position, transform.rotation);
 
 		ShootDirection (direction);
 

@@ -17,7 +17,7 @@ public class CharacterShoot : MonoBehaviour {
 		// at y -5.
 		direction = new Vector3 (initialPosition.x, transform.position.y - initialPositionBullet);
 
-		newObject = Instantiate(bulletPrefabs[0]) as GameObject;
+		newObject = Instantiate(bulletPrefabs[0]);
 
 		// The prefab at index 0 must carry a MissileController.
 		missileController = newObject.GetComponent<MissileController>();
@@ -28,7 +28,7 @@ public class CharacterShoot : MonoBehaviour {
 
 		if (coll.gameObject.tag == "enemy") {
 			Debug.Log ("Muere");
-			(gameOver.transform).gameObject.SetActive(true);
+			gameOver.gameObject.SetActive(true);
 		}
 	}
 	// Use this for initialization

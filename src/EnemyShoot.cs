@@ -12,7 +12,7 @@ public class EnemyShoot : MonoBehaviour {
 		Vector3 initialPosition = transform.position;
 		direction = new Vector3 (initialPosition.x, transform.position.y);
 
-		newObject = Instantiate(bat) as GameObject;
+		newObject = Instantiate(bat);
 
 		bulletController = newObject.GetComponent<BulletController>();
 		bulletController.ShootDirection (direction);
