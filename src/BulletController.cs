@@ -20,12 +20,11 @@ public class BulletController : MonoBehaviour {
 		// Destruction waits until the frame ends, so the transform below still holds this bat's
 		// position.
 		Destroy (gameObject);
-		GameObject newObject;
 		Vector3 direction;
 		Vector3 initialPosition = transform.position;
 		direction = new Vector3 (initialPosition.x, transform.position.y);
 
-		newObject = Instantiate(bat, transform.position, transform.rotation);
+		Instantiate(bat, transform.position, transform.rotation);
 
 		ShootDirection (direction);
 
